@@ -20,6 +20,7 @@ public class trigger_bonus : MonoBehaviour
 	private SpriteRenderer _sprite;
 	private Collider2D _trigger;
 	private int timeToDestroy = 2;
+	private GameObject PS;
 
 
 	public virtual void Start () {
@@ -56,7 +57,7 @@ public class trigger_bonus : MonoBehaviour
 		if (playAnimation==false)
 		_sprite.enabled = false;
 		// particleName must name a prefab under a Resources folder.
-		GameObject PS =
+		PS =
 		(GameObject)Instantiate(Resources.Load(particleName));
 		PS.transform.position=this.transform.position;
 		float y = transform.eulerAngles.y;
@@ -80,7 +81,7 @@ public class trigger_bonus : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Waits for the animation before destroying; the particle clone is looked up by name after two
+	/// Waits for the animation before destroying; its particle clone is destroyed after two
 	/// seconds.
 	/// </summary>
 	public virtual IEnumerator end(){
@@ -92,9 +93,6 @@ public class trigger_bonus : MonoBehaviour
 		_sprite.enabled = false;
 		if (playParticle){
 		yield return new WaitForSeconds (2);
-		// Finds the first matching clone, not necessarily this one's.
-		GameObject PS =
-		GameObject.Find(particleName+"(Clone)");			
 		Destroy (PS);}
 	
 

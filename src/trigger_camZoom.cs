@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets the shared zoom while the Player is inside and restores the value read at Start.
+/// Sets the shared zoom while the Player is inside and restores the value read on entry.
 /// </summary>
 [System.Serializable]
 public class trigger_camZoom : MonoBehaviour
@@ -11,13 +11,14 @@ public class trigger_camZoom : MonoBehaviour
 
 	public virtual void Start () {
 
-	// Reads camZoom.zoom at Start, so the result depends on camZoom starting first.
+	// Read again on entry, as camZoom may start after this.
 	view_sizeStart = camZoom.zoom;
 
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D other){
 	if (other.gameObject.CompareTag("Player")) {
+		view_sizeStart = camZoom.zoom;
 		camZoom.zoom = view_size;
 		} //if (other.gameObject.CompareTag("Player"))
 	

@@ -150,8 +150,8 @@ public class JobTests
 
 	[Fact]
 	public void CamZoom_trigger_sets_the_zoom_and_restores_it_on_exit () {
-		Camera camera = AddCamera(true);
 		trigger_camZoom trigger = Add<trigger_camZoom>("Zoom");
+		Camera camera = AddCamera(true);
 		trigger.view_size = 30;
 		Run(1);
 		Send(trigger, "OnTriggerEnter2D", player);
