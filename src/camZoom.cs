@@ -12,19 +12,19 @@ public class camZoom : MonoBehaviour
 	public static float zoom;
 	public float camSpeed = 1.0f;
 	private float current;
-	private float wanded;
+	private float wanted;
 
 	public virtual void Start () 
 	{
 		if (perspectiv)
 		{
-		wanded = Camera.main.fieldOfView;
+		wanted = Camera.main.fieldOfView;
 		// Seeds zoom from the camera so nothing jumps before a trigger sets it.
 		zoom =Camera.main.fieldOfView;
 		}
 		else
 		{
-		wanded = Camera.main.orthographicSize;
+		wanted = Camera.main.orthographicSize;
 		zoom =Camera.main.orthographicSize;
 		}
 	}
@@ -33,18 +33,18 @@ public class camZoom : MonoBehaviour
 	{
 		if (perspectiv)
 		{
-		wanded = zoom;
+		wanted = zoom;
 		current = Camera.main.fieldOfView;
 		// Moves a camSpeed*deltaTime fraction of the gap each frame, e.g. 1*0.016 closes about
 		// 1.6%.
-		current = Mathf.Lerp(current, wanded , camSpeed * Time.deltaTime);
+		current = Mathf.Lerp(current, wanted , camSpeed * Time.deltaTime);
 		Camera.main.fieldOfView = current;
 		}
 		else
 		{
-		wanded = zoom;
+		wanted = zoom;
 		current = Camera.main.orthographicSize;
-		current = Mathf.Lerp(current, wanded , camSpeed * Time.deltaTime);
+		current = Mathf.Lerp(current, wanted , camSpeed * Time.deltaTime);
 		Camera.main.orthographicSize = current;
 		
 		}

@@ -11,20 +11,20 @@ public class camZoomSize : MonoBehaviour
 	public static float zoom;
 	public float camSpeed = 1.0f;
 	private float current;
-	private float wanded;
+	private float wanted;
 
 	public virtual void Start () 
 	{
-		wanded = Camera.main.orthographicSize;
+		wanted = Camera.main.orthographicSize;
 		zoom =Camera.main.orthographicSize;
 	}
 	
 	public virtual void Update ()
 	{
-		wanded = zoom;
+		wanted = zoom;
 		current = Camera.main.orthographicSize;
 		// Frame-rate dependent easing toward zoom, never quite reaching it.
-		current = Mathf.Lerp(current, wanded , camSpeed * Time.deltaTime);
+		current = Mathf.Lerp(current, wanted , camSpeed * Time.deltaTime);
 		Camera.main.orthographicSize = current;
 	}
 }
