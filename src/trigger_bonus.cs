@@ -24,7 +24,6 @@ public class trigger_bonus : MonoBehaviour
 
 
 	public virtual void Start () {
-		float a = 0.5f;
 		_sprite=this.GetComponent<SpriteRenderer>();
 		_trigger=GetComponent<Collider2D>();
 		//play animation
@@ -35,10 +34,10 @@ public class trigger_bonus : MonoBehaviour
 		_audio = GetComponent<AudioSource>();
 		if (playSound)
 		_sprite=GetComponent<SpriteRenderer>();
-		// Keeps the clip so Play uses it; timeToDestroy becomes 0 since casting 0.5 truncates.
+		// Keeps the clip so Play uses it; timeToDestroy becomes 0.
 		if (playSound){
 		sound = _audio.clip;
-		timeToDestroy=(int)a;}
+		timeToDestroy=0;}
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D other){
